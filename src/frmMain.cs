@@ -1395,7 +1395,7 @@ namespace ShopInfoGetter
 
 		private void dataGridViewSelect_MouseEnter(object sender, System.EventArgs e)
 		{
-			dataGridViewShopName.Focus();
+			dataGridViewSelect.Focus();
 		}
 
 		private void dataGridViewShopName_MouseEnter(object sender, System.EventArgs e)
@@ -2317,8 +2317,7 @@ namespace ShopInfoGetter
 
 
 				// nColumn is the last column index. Columns 1 to nColumn-1 are written with a
-				// trailing comma and the last one ends the line, so every line also ends with a
-				// comma.
+				// trailing comma and the last one ends the line without one.
 				int nColumn = dataGridViewShopName.ColumnCount - 1;
 				for (int ii = 0; ii < nRow; ii++)
 				{
@@ -2332,7 +2331,7 @@ namespace ShopInfoGetter
 					{
 						sw.Write("\"" + sc.ConvertToString(dataGridViewShopName.Rows[ii].Cells[ii2].Value) + "\",");
 					}
-					sw.WriteLine("\"" + sc.ConvertToString(dataGridViewShopName.Rows[ii].Cells[ii2].Value) + "\",");
+					sw.WriteLine("\"" + sc.ConvertToString(dataGridViewShopName.Rows[ii].Cells[ii2].Value) + "\"");
 					toolStripProgressBar1.Value++;
 					toolStripStatusLabel2.Text = toolStripProgressBar1.Value.ToString() + " / " + toolStripProgressBar1.Maximum.ToString();
 					statusStrip.Refresh();
@@ -2362,7 +2361,7 @@ namespace ShopInfoGetter
 						{
 							sw.Write("\"" + sc.ConvertToString(dataGridViewShopName.Rows[ii].Cells[ii2].Value) + "\",");
 						}
-						sw.WriteLine("\"" + sc.ConvertToString(dataGridViewShopName.Rows[ii].Cells[ii2].Value) + "\",");
+						sw.WriteLine("\"" + sc.ConvertToString(dataGridViewShopName.Rows[ii].Cells[ii2].Value) + "\"");
 						toolStripProgressBar1.Value++;
 						toolStripStatusLabel2.Text = toolStripProgressBar1.Value.ToString() + " / " + dataGridViewShopName.RowCount.ToString();
 						statusStrip.Refresh();
@@ -2459,9 +2458,9 @@ namespace ShopInfoGetter
 						nFrom = nTo + 1;
 
 						strYahooShopping_ConnectionStore = sc.StringIndexOf2(strOut, "<th>関連ストア", "<td>", "</td>", ref nFrom, ref nTo, true, false);
-						// Tags are stripped from the related stores; the <br> replacement applies
-						// to what stripping leaves.
-						strYahooShopping_ConnectionStore = sc.DeleteTag(strYahooShopping_ConnectionStore).Replace("<br>", "\n");
+						// Each <br> between related stores becomes a line break before the tags are
+						// stripped.
+						strYahooShopping_ConnectionStore = sc.DeleteTag(strYahooShopping_ConnectionStore.Replace("<br>", "\n"));
 					}
 
 					// The contact block is searched after the end of the company block, so the two
@@ -3003,13 +3002,12 @@ namespace ShopInfoGetter
 			{
 				try
 				{
-					// Fallback for non-numeric text: the order goes by text length only, so texts
-					// of equal length count as equal. Cells that are not strings, such as the
-					// check column or the int store count, fail both casts and keep the grid's
-					// default comparison.
+					// Fallback for non-numeric text: compared as text. Cells that are not
+					// strings, such as the check column or the int store count, fail both casts
+					// and keep the grid's default comparison.
 					string	sVal1	= ((string)e.CellValue1);
 					string	sVal2	= ((string)e.CellValue2);
-					e.SortResult	= sVal1.Length - sVal2.Length;
+					e.SortResult	= string.Compare(sVal1, sVal2);
 					e.Handled = true;
 				}
 				catch
@@ -3038,7 +3036,7 @@ namespace ShopInfoGetter
 				{
 					string	sVal1	= ((string)e.CellValue1);
 					string	sVal2	= ((string)e.CellValue2);
-					e.SortResult	= sVal1.Length - sVal2.Length;
+					e.SortResult	= string.Compare(sVal1, sVal2);
 					e.Handled = true;
 				}
 				catch
