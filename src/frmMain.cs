@@ -65,7 +65,7 @@ namespace ShopInfoGetter
 		private string strTrial				= " (試用版)";
 		private string strProduct			= " (製品版)";
 		private const string strRakutenURL			= "";
-		private const string strYahooShoppingURL	= "";
+		private string strYahooShoppingURL			= System.Configuration.ConfigurationManager.AppSettings["ShoppingSiteURL"];
 
 		private string strNodeCategoryName		= "";
 		private string strNodeCategorySubName	= "";
@@ -995,7 +995,7 @@ namespace ShopInfoGetter
 				button1.Visible = true;
 			}
 			//NTP時刻同期
-			TimeSync.NTPClient ntp	 = new TimeSync.NTPClient("ntp1.jst.mfeed.ad.jp");
+			TimeSync.NTPClient ntp	 = new TimeSync.NTPClient(System.Configuration.ConfigurationManager.AppSettings["NtpServer"]);
 			// Runs before the licence checks below, which compare DateTime.Now with the licence
 			// expiry date.
 			ntp.Connect(true);	//NTP時刻同期
@@ -2122,7 +2122,7 @@ namespace ShopInfoGetter
 			// Returns false when the category page body is empty, so the caller does not build the
 			// tree.
 			strHTML = "";
-			webBrowserYahoo.Navigate("https://shopping.yahoo.co.jp/category/?sc_i=shp_pc_cate-all_themeLink_category");
+			webBrowserYahoo.Navigate(strYahooShoppingURL + "category/?sc_i=shp_pc_cate-all_themeLink_category");
 
 			while(webBrowserYahoo.ReadyState != WebBrowserReadyState.Complete)
 			{
