@@ -91,10 +91,9 @@ namespace mshtml
 		private HtmlAgilityPack.HtmlDocument hd;
 		public HTMLBody body;
 
-		public HTMLDocument(HtmlAgilityPack.HtmlDocument hd)
+		public HTMLDocument(HtmlAgilityPack.HtmlNode node)
 		{
-			this.hd = hd;
-			HtmlAgilityPack.HtmlNode node = hd.DocumentNode.SelectSingleNode("//body") ?? hd.DocumentNode;
+			hd = node.OwnerDocument;
 			body = new HTMLBody();
 			body.innerHTML = node.InnerHtml;
 		}

@@ -33,9 +33,7 @@ namespace System.Windows.Forms
 		public void Navigate(string strURL)
 		{
 			nReadyState = WebBrowserReadyState.Loading;
-			HtmlAgilityPack.HtmlDocument hd = WebPage.Load(strURL);
-			HtmlAgilityPack.HtmlNode body = hd.DocumentNode.SelectSingleNode("//body") ?? hd.DocumentNode;
-			doc = new HtmlDocument(body.OuterHtml);
+			doc = new HtmlDocument(WebPage.Load(strURL).OuterHtml);
 			nReadyState = WebBrowserReadyState.Complete;
 		}
 	}
@@ -70,10 +68,11 @@ namespace System.Windows.Forms
 		}
 	}
 
-	// Fetches a page and decodes it by the response's charset (UTF-8 when none is given).
+	// Fetches a page, decodes it by the response's charset (UTF-8 when none is given) and gives
+	// its body (the whole page when it has none).
 	internal static class WebPage
 	{
-		public static HtmlAgilityPack.HtmlDocument Load(string strURL)
+		public static HtmlAgilityPack.HtmlNode Load(string strURL)
 		{
 			HtmlAgilityPack.HtmlDocument hd = new HtmlAgilityPack.HtmlDocument();
 			string strHTML = "";
@@ -101,7 +100,7 @@ namespace System.Windows.Forms
 			{
 			}
 			hd.LoadHtml(strHTML);
-			return hd;
+			return hd.DocumentNode.SelectSingleNode("//body") ?? hd.DocumentNode;
 		}
 	}
 }
