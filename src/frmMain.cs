@@ -1555,6 +1555,10 @@ namespace ShopInfoGetter
 
 		private void SetEnebleTrialOffLimitDay()
 		{
+			if (nTrialMode != nTrialMode_Product && nRestDay < 1)
+			{
+				nLimitCheck = nTrialMode_TrialOffLimitDay;
+			}
 		}
 
 		private int GetStoreListCount(string strURL)

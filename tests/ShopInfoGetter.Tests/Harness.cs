@@ -147,16 +147,20 @@ namespace ShopInfoGetter.Tests
 
 	/// <summary>
 	/// frmMain started as the program starts it (frmMain_Load in trial), pointed at the site,
-	/// with its private members reached by name.
+	/// with its private members reached by name; tlTrial, if given, writes the trial file first.
 	/// </summary>
 	public sealed class Main : IDisposable
 	{
 		public frmMain f = new frmMain();
 		public List<string> StartTexts;
 
-		public Main(Site site)
+		public Main(Site site, TrialLimit tlTrial = null)
 		{
 			site.FreshTrial();
+			if (tlTrial != null)
+			{
+				tlTrial.UserInfoFileCreate();
+			}
 			Set("strYahooShoppingURL", site.strURL);
 			using (Dialogs d = new Dialogs())
 			{

@@ -264,7 +264,7 @@ namespace ShopInfoGetter.Tests
 		}
 
 		[Fact]
-		public void CsvHoldsTwentyRowsInTrialCheckedRowsInProductAndNoneWhenOver()
+		public void CsvHoldsTwentyRowsInTrialAndCheckedRowsInProduct()
 		{
 			string strPath = Path.Combine(Path.GetTempPath(), "ShopInfoGetter.Tests", "shops.csv");
 			using (Main m = new Main(site))
@@ -298,9 +298,25 @@ namespace ShopInfoGetter.Tests
 				m.Set("nTrialMode", 1);
 				Export(m, strPath);
 				Assert.Equal(new[] { "\"r0c1\"", "\"r10c1\"", "\"r20c1\"" }, File.ReadAllLines(strPath).Skip(1).Select(l => l.Split(',')[0]));
+			}
+		}
 
-				m.Set("nTrialMode", 3);
-				Assert.Equal(new[] { "試用期間を超えました。" }, Export(m, strPath));
+		[Fact]
+		public void CsvIsRefusedOnceTheTrialHasEnded()
+		{
+			string strPath = Path.Combine(Path.GetTempPath(), "ShopInfoGetter.Tests", "shops.csv");
+			TrialLimit tl = new TrialLimit(false, false);
+			tl.SetLastCount(20);
+			tl.drs = new TrialLimit.DateRegStruct(DateTime.Now.AddDays(-25), DateTime.Now.AddDays(-5));
+			using (Main m = new Main(site, tl))
+			{
+				Assert.Contains("ユーザー登録:試用期間の残り日数：0日,ユーザー名,シリアル番号,ライセンスキー", m.StartTexts);
+				m.Queue(site.strURL + "category/2498/stores/?b=0");
+				using (new Dialogs())
+				{
+					m.Get<Button>("btn_GetShopInfo").PerformClick();
+				}
+				Assert.Equal(new[] { "ショップ情報一覧をCSVファイルに出力します。よろしいですか？", "ご試用期限を越えたので使用できません。" }, Export(m, strPath));
 				Assert.False(File.Exists(strPath));
 			}
 		}
