@@ -11,6 +11,7 @@ namespace ShopInfoGetter.Tests
 	public class frmMainTests
 	{
 		private Site site;
+		private static readonly string strPath = Path.Combine(Path.GetTempPath(), "ShopInfoGetter.Tests", "shops.csv");
 
 		public frmMainTests(Site site)
 		{
@@ -266,7 +267,6 @@ namespace ShopInfoGetter.Tests
 		[Fact]
 		public void CsvHoldsTwentyRowsInTrialAndCheckedRowsInProduct()
 		{
-			string strPath = Path.Combine(Path.GetTempPath(), "ShopInfoGetter.Tests", "shops.csv");
 			using (Main m = new Main(site))
 			{
 				using (Dialogs d = new Dialogs())
@@ -304,7 +304,6 @@ namespace ShopInfoGetter.Tests
 		[Fact]
 		public void CsvIsRefusedOnceTheTrialHasEnded()
 		{
-			string strPath = Path.Combine(Path.GetTempPath(), "ShopInfoGetter.Tests", "shops.csv");
 			TrialLimit tl = new TrialLimit(false, false);
 			tl.SetLastCount(20);
 			tl.drs = new TrialLimit.DateRegStruct(DateTime.Now.AddDays(-25), DateTime.Now.AddDays(-5));
