@@ -242,7 +242,7 @@ namespace ShopInfoGetter.Tests
 		}
 
 		// Exports through the button, saving to strPath; gives the messages shown.
-		private static string[] Export(Main m, string strPath)
+		private static string[] Export(Main m)
 		{
 			File.Delete(strPath);
 			SaveFileDialog sfd = m.Get<SaveFileDialog>("saveFileDialog1");
@@ -288,7 +288,7 @@ namespace ShopInfoGetter.Tests
 				m.Call("ControlEnable", true);
 				m.Get<TabControl>("tabControl1").SelectedIndex = 1;
 
-				Assert.Contains("試用版では先頭から20件まで取得します。", Export(m, strPath));
+				Assert.Contains("試用版では先頭から20件まで取得します。", Export(m));
 				string[] strLines = File.ReadAllLines(strPath, Encoding.GetEncoding(932));
 				Assert.Equal(21, strLines.Length);
 				Assert.StartsWith("URL,カテゴリー,", strLines[0]);
@@ -296,7 +296,7 @@ namespace ShopInfoGetter.Tests
 				Assert.Equal("\"r19c19\"", strLines[20].Split(',')[18]);
 
 				m.Set("nTrialMode", 1);
-				Export(m, strPath);
+				Export(m);
 				Assert.Equal(new[] { "\"r0c1\"", "\"r10c1\"", "\"r20c1\"" }, File.ReadAllLines(strPath).Skip(1).Select(l => l.Split(',')[0]));
 			}
 		}
@@ -315,7 +315,7 @@ namespace ShopInfoGetter.Tests
 				{
 					m.Get<Button>("btn_GetShopInfo").PerformClick();
 				}
-				Assert.Equal(new[] { "ショップ情報一覧をCSVファイルに出力します。よろしいですか？", "ご試用期限を越えたので使用できません。" }, Export(m, strPath));
+				Assert.Equal(new[] { "ショップ情報一覧をCSVファイルに出力します。よろしいですか？", "ご試用期限を越えたので使用できません。" }, Export(m));
 				Assert.False(File.Exists(strPath));
 			}
 		}
