@@ -2333,9 +2333,9 @@ namespace ShopInfoGetter
 					int ii2;
 					for (ii2 = 1; ii2 < nColumn; ii2++)
 					{
-						sw.Write("\"" + sc.ConvertToString(dataGridViewShopName.Rows[ii].Cells[ii2].Value) + "\",");
+						sw.Write("\"" + sc.ConvertToString(dataGridViewShopName.Rows[ii].Cells[ii2].Value).Replace("\"", "\"\"") + "\",");
 					}
-					sw.WriteLine("\"" + sc.ConvertToString(dataGridViewShopName.Rows[ii].Cells[ii2].Value) + "\"");
+					sw.WriteLine("\"" + sc.ConvertToString(dataGridViewShopName.Rows[ii].Cells[ii2].Value).Replace("\"", "\"\"") + "\"");
 					toolStripProgressBar1.Value++;
 					toolStripStatusLabel2.Text = toolStripProgressBar1.Value.ToString() + " / " + toolStripProgressBar1.Maximum.ToString();
 					statusStrip.Refresh();
@@ -2363,9 +2363,9 @@ namespace ShopInfoGetter
 						int ii2;
 						for (ii2 = 1; ii2 < nColumn; ii2++)
 						{
-							sw.Write("\"" + sc.ConvertToString(dataGridViewShopName.Rows[ii].Cells[ii2].Value) + "\",");
+							sw.Write("\"" + sc.ConvertToString(dataGridViewShopName.Rows[ii].Cells[ii2].Value).Replace("\"", "\"\"") + "\",");
 						}
-						sw.WriteLine("\"" + sc.ConvertToString(dataGridViewShopName.Rows[ii].Cells[ii2].Value) + "\"");
+						sw.WriteLine("\"" + sc.ConvertToString(dataGridViewShopName.Rows[ii].Cells[ii2].Value).Replace("\"", "\"\"") + "\"");
 						toolStripProgressBar1.Value++;
 						toolStripStatusLabel2.Text = toolStripProgressBar1.Value.ToString() + " / " + dataGridViewShopName.RowCount.ToString();
 						statusStrip.Refresh();

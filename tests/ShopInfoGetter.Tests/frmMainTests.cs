@@ -287,6 +287,7 @@ namespace ShopInfoGetter.Tests
 				}
 				m.Call("ControlEnable", true);
 				m.Get<TabControl>("tabControl1").SelectedIndex = 1;
+				grid.Rows[10].Cells[5].Value = "20\"TV";
 
 				Assert.Contains("試用版では先頭から20件まで取得します。", Export(m));
 				string[] strLines = File.ReadAllLines(strPath, Encoding.GetEncoding(932));
@@ -294,10 +295,12 @@ namespace ShopInfoGetter.Tests
 				Assert.StartsWith("URL,カテゴリー,", strLines[0]);
 				Assert.All(strLines, l => Assert.Equal(19, l.Split(',').Length));
 				Assert.Equal("\"r19c19\"", strLines[20].Split(',')[18]);
+				Assert.Equal("\"20\"\"TV\"", strLines[11].Split(',')[4]);
 
 				m.Set("nTrialMode", 1);
 				Export(m);
 				Assert.Equal(new[] { "\"r0c1\"", "\"r10c1\"", "\"r20c1\"" }, File.ReadAllLines(strPath).Skip(1).Select(l => l.Split(',')[0]));
+				Assert.Equal("\"20\"\"TV\"", File.ReadAllLines(strPath)[2].Split(',')[4]);
 			}
 		}
 
