@@ -3347,6 +3347,8 @@ namespace ShopInfoGetter
 
 		private void dataGridViewSelect_CellContentClick(object sender, DataGridViewCellEventArgs e)
 		{
+			// A check box click is still an uncommitted edit here; commit it so the count sees it.
+			dataGridViewSelect.CommitEdit(DataGridViewDataErrorContexts.Commit);
 			CountSelectList();
 		}
 

@@ -119,7 +119,11 @@ namespace ShopInfoGetter.Tests
 				m.Queue(site.strURL + "category/249411/stores/?b=0");
 				m.Get<Button>("btn_CheckAllOffSelect").PerformClick();
 				Assert.Equal("チェックONショップ情報件数:0件 / チェックON件数:0件 / ショップ情報全件数:57件 / リスト全件数:2件", lbl.Text);
-				grid.Rows[1].Cells[0].Value = true;
+				// A click leaves the check as an uncommitted edit of the current cell.
+				grid.CurrentCell = grid.Rows[1].Cells[0];
+				grid.BeginEdit(false);
+				((IDataGridViewEditingCell)grid.CurrentCell).EditingCellFormattedValue = true;
+				grid.NotifyCurrentCellDirty(true);
 				m.Call("dataGridViewSelect_CellContentClick", null, new DataGridViewCellEventArgs(0, 1));
 				Assert.Equal("チェックONショップ情報件数:55件 / チェックON件数:1件 / ショップ情報全件数:57件 / リスト全件数:2件", lbl.Text);
 				m.Get<Button>("btn_CheckAllOnSelect").PerformClick();
