@@ -1631,7 +1631,7 @@ namespace ShopInfoGetter
 			{
 				return false;
 			}
-			int nPageCount = Convert.ToInt32(Math.Round(Convert.ToDouble(nCount / 50)));
+			int nPageCount = nCount / 50;
 
 			// The listing URL must carry b=0; the paging offset replaces it.
 			string strAddURL = strURL.Replace("b=0", "b=%page%");
