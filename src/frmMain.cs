@@ -1810,27 +1810,27 @@ namespace ShopInfoGetter
 			dataGridViewSelect.Columns.Add(cb);
 
 			//URL
-			DataGridViewTextBoxColumn dtcmb_select_item_temp_data	= new DataGridViewTextBoxColumn();
-			dtcmb_select_item_temp_data.HeaderText					= "URL";
-			dtcmb_select_item_temp_data.Width						= 60;
-			dtcmb_select_item_temp_data.ReadOnly					= true;
+			DataGridViewTextBoxColumn dtxt_select_URL				= new DataGridViewTextBoxColumn();
+			dtxt_select_URL.HeaderText								= "URL";
+			dtxt_select_URL.Width									= 60;
+			dtxt_select_URL.ReadOnly								= true;
 			// The URL is kept in every row but shown only in test mode.
-			dtcmb_select_item_temp_data.Visible						= nTestMode;
-			dataGridViewSelect.Columns.Add(dtcmb_select_item_temp_data);
+			dtxt_select_URL.Visible									= nTestMode;
+			dataGridViewSelect.Columns.Add(dtxt_select_URL);
 
 			//カテゴリー名
-			DataGridViewTextBoxColumn dtxt_select_item_folder_name1	= new DataGridViewTextBoxColumn();
-			dtxt_select_item_folder_name1.HeaderText				= "カテゴリー";
-			dtxt_select_item_folder_name1.Width						= 100;
-			dtxt_select_item_folder_name1.ReadOnly					= true;
-			dataGridViewSelect.Columns.Add(dtxt_select_item_folder_name1);
+			DataGridViewTextBoxColumn dtxt_select_CategoryName		= new DataGridViewTextBoxColumn();
+			dtxt_select_CategoryName.HeaderText						= "カテゴリー";
+			dtxt_select_CategoryName.Width							= 100;
+			dtxt_select_CategoryName.ReadOnly						= true;
+			dataGridViewSelect.Columns.Add(dtxt_select_CategoryName);
 
 			//カテゴリーサブ名
-			DataGridViewTextBoxColumn dtxt_select_item_folder_name2	= new DataGridViewTextBoxColumn();
-			dtxt_select_item_folder_name2.HeaderText				= "カテゴリーサブ";
-			dtxt_select_item_folder_name2.Width						= 160;
-			dtxt_select_item_folder_name2.ReadOnly					= true;
-			dataGridViewSelect.Columns.Add(dtxt_select_item_folder_name2);
+			DataGridViewTextBoxColumn dtxt_select_CategorySubName	= new DataGridViewTextBoxColumn();
+			dtxt_select_CategorySubName.HeaderText					= "カテゴリーサブ";
+			dtxt_select_CategorySubName.Width						= 160;
+			dtxt_select_CategorySubName.ReadOnly					= true;
+			dataGridViewSelect.Columns.Add(dtxt_select_CategorySubName);
 
 			//ストア名
 			DataGridViewTextBoxColumn dtxt_select_pst				= new DataGridViewTextBoxColumn();
@@ -1974,24 +1974,24 @@ namespace ShopInfoGetter
 			dataGridViewShopName.Columns.Add(cb2);
 
 			//URL
-			DataGridViewTextBoxColumn dtcmb_n					= new DataGridViewTextBoxColumn();
-			dtcmb_n.Width										= 100;
-			dtcmb_n.Visible										= nTestMode;
-			dataGridViewShopName.Columns.Add(dtcmb_n);
+			DataGridViewTextBoxColumn dtxt_URL					= new DataGridViewTextBoxColumn();
+			dtxt_URL.Width										= 100;
+			dtxt_URL.Visible									= nTestMode;
+			dataGridViewShopName.Columns.Add(dtxt_URL);
 
 			//カテゴリー名
-			DataGridViewTextBoxColumn dtxt_n1					= new DataGridViewTextBoxColumn();
-			dtxt_n1.HeaderText									= "カテゴリー";
-			dtxt_n1.Width										= 100;
-			dtxt_n1.ReadOnly									= true;
-			dataGridViewShopName.Columns.Add(dtxt_n1);
+			DataGridViewTextBoxColumn dtxt_CategoryName			= new DataGridViewTextBoxColumn();
+			dtxt_CategoryName.HeaderText						= "カテゴリー";
+			dtxt_CategoryName.Width								= 100;
+			dtxt_CategoryName.ReadOnly							= true;
+			dataGridViewShopName.Columns.Add(dtxt_CategoryName);
 
 			//カテゴリーサブ名
-			DataGridViewTextBoxColumn dtxt_n2					= new DataGridViewTextBoxColumn();
-			dtxt_n2.HeaderText									= "カテゴリーサブ";
-			dtxt_n2.Width										= 160;
-			dtxt_n2.ReadOnly									= true;
-			dataGridViewShopName.Columns.Add(dtxt_n2);
+			DataGridViewTextBoxColumn dtxt_CategorySubName		= new DataGridViewTextBoxColumn();
+			dtxt_CategorySubName.HeaderText						= "カテゴリーサブ";
+			dtxt_CategorySubName.Width							= 160;
+			dtxt_CategorySubName.ReadOnly						= true;
+			dataGridViewShopName.Columns.Add(dtxt_CategorySubName);
 
 			//会社名
 			DataGridViewTextBoxColumn dtxt_Company					= new DataGridViewTextBoxColumn();
@@ -2019,32 +2019,32 @@ namespace ShopInfoGetter
 			dataGridViewShopName.Columns.Add(dataGridViewShopName_StoreNote);
 
 			//郵便番号
-			DataGridViewTextBoxColumn dataGridViewShopName_p			= new DataGridViewTextBoxColumn();
-			dataGridViewShopName_p.HeaderText							= "郵便番号";
-			dataGridViewShopName_p.Width								= 80;
-			dataGridViewShopName_p.ReadOnly								= true;
-			dataGridViewShopName.Columns.Add(dataGridViewShopName_p);
+			DataGridViewTextBoxColumn dataGridViewShopName_ZipCode		= new DataGridViewTextBoxColumn();
+			dataGridViewShopName_ZipCode.HeaderText						= "郵便番号";
+			dataGridViewShopName_ZipCode.Width							= 80;
+			dataGridViewShopName_ZipCode.ReadOnly						= true;
+			dataGridViewShopName.Columns.Add(dataGridViewShopName_ZipCode);
 
 			//住所
-			DataGridViewTextBoxColumn dataGridViewShopName_a			= new DataGridViewTextBoxColumn();
-			dataGridViewShopName_a.HeaderText							= "住所";
-			dataGridViewShopName_a.Width								= 220;
-			dataGridViewShopName_a.ReadOnly								= true;
-			dataGridViewShopName.Columns.Add(dataGridViewShopName_a);
+			DataGridViewTextBoxColumn dataGridViewShopName_Address		= new DataGridViewTextBoxColumn();
+			dataGridViewShopName_Address.HeaderText						= "住所";
+			dataGridViewShopName_Address.Width							= 220;
+			dataGridViewShopName_Address.ReadOnly						= true;
+			dataGridViewShopName.Columns.Add(dataGridViewShopName_Address);
 
 			//電話番号
-			DataGridViewTextBoxColumn dataGridViewShopName_t			= new DataGridViewTextBoxColumn();
-			dataGridViewShopName_t.HeaderText							= "電話番号";
-			dataGridViewShopName_t.Width								= 70;
-			dataGridViewShopName_t.ReadOnly								= true;
-			dataGridViewShopName.Columns.Add(dataGridViewShopName_t);
+			DataGridViewTextBoxColumn dataGridViewShopName_Tel			= new DataGridViewTextBoxColumn();
+			dataGridViewShopName_Tel.HeaderText							= "電話番号";
+			dataGridViewShopName_Tel.Width								= 70;
+			dataGridViewShopName_Tel.ReadOnly							= true;
+			dataGridViewShopName.Columns.Add(dataGridViewShopName_Tel);
 
 			//FAX番号
-			DataGridViewTextBoxColumn dataGridViewShopName_f			= new DataGridViewTextBoxColumn();
-			dataGridViewShopName_f.HeaderText							= "FAX番号";
-			dataGridViewShopName_f.Width								= 70;
-			dataGridViewShopName_f.ReadOnly								= true;
-			dataGridViewShopName.Columns.Add(dataGridViewShopName_f);
+			DataGridViewTextBoxColumn dataGridViewShopName_Fax			= new DataGridViewTextBoxColumn();
+			dataGridViewShopName_Fax.HeaderText							= "FAX番号";
+			dataGridViewShopName_Fax.Width								= 70;
+			dataGridViewShopName_Fax.ReadOnly							= true;
+			dataGridViewShopName.Columns.Add(dataGridViewShopName_Fax);
 
 			//販売責任者
 			DataGridViewTextBoxColumn dataGridViewShopName_Auther			= new DataGridViewTextBoxColumn();
@@ -2054,11 +2054,11 @@ namespace ShopInfoGetter
 			dataGridViewShopName.Columns.Add(dataGridViewShopName_Auther);
 
 			//関連ストア
-			DataGridViewTextBoxColumn dataGridViewShopName_ConnecrionStore	= new DataGridViewTextBoxColumn();
-			dataGridViewShopName_ConnecrionStore.HeaderText					= "関連ストア";
-			dataGridViewShopName_ConnecrionStore.Width						= 120;
-			dataGridViewShopName_ConnecrionStore.ReadOnly					= true;
-			dataGridViewShopName.Columns.Add(dataGridViewShopName_ConnecrionStore);
+			DataGridViewTextBoxColumn dataGridViewShopName_ConnectionStore	= new DataGridViewTextBoxColumn();
+			dataGridViewShopName_ConnectionStore.HeaderText					= "関連ストア";
+			dataGridViewShopName_ConnectionStore.Width						= 120;
+			dataGridViewShopName_ConnectionStore.ReadOnly					= true;
+			dataGridViewShopName.Columns.Add(dataGridViewShopName_ConnectionStore);
 
 			//お問い合わせ窓口
 			DataGridViewTextBoxColumn dataGridViewShopName_Reception				= new DataGridViewTextBoxColumn();
