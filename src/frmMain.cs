@@ -9,7 +9,7 @@ using System.IO;
 namespace ShopInfoGetter
 {
 	/// <summary>
-	/// Frmmain の概要の説明です。
+	/// frmMain の概要の説明です。
 	/// </summary>
 	public class frmMain : System.Windows.Forms.Form
     {
@@ -1716,11 +1716,11 @@ namespace ShopInfoGetter
 								nFrom = nTo;
 
 								// ストア情報取得
-								string strHTMLMS = "";
+								string strStoreInfoHTML = "";
 								// The return value is not checked. Fields reset by
 								// GetStreamStoreInfo stay empty for a store whose page does not
 								// load, so the row is still added with only the listing values.
-								GetStreamStoreInfo(strURL2, ref strHTMLMS);
+								GetStreamStoreInfo(strURL2, ref strStoreInfoHTML);
 
 								// -------------------------------------  
 								dataGridViewShopName.RowCount++;
@@ -3128,9 +3128,9 @@ namespace ShopInfoGetter
 						nFromOut = strHTMLOut.IndexOf("elSelected", strHTMLOut.IndexOf("検索条件"));
 						// Each closing </li> becomes a tab, so the selected path splits into one
 						// piece per level.
-						string strCNO = sc.StringIndexOf(strHTMLOut, "elSelected", "</dd", ref nFromOut, ref nToOut, true, false).Replace("</li>","\t").Replace("\n","").Replace("\r","");
-						strCNO = sc.DeleteTag(strCNO).Replace(">","");
-						string[] strTexts = strCNO.Split('\t');
+						string strSelectedCategory = sc.StringIndexOf(strHTMLOut, "elSelected", "</dd", ref nFromOut, ref nToOut, true, false).Replace("</li>","\t").Replace("\n","").Replace("\r","");
+						strSelectedCategory = sc.DeleteTag(strSelectedCategory).Replace(">","");
+						string[] strTexts = strSelectedCategory.Split('\t');
 						strNodeCategoryName = strTexts[0].Replace("\"","").Trim();
 						// The first piece is the category; the middle pieces are joined with " - "
 						// and the last piece is dropped. For example, "A\tB\tC\t" gives category
@@ -3330,12 +3330,12 @@ namespace ShopInfoGetter
 
 			for( int ii = 0; ii < dataGridViewSelect.RowCount; ii++)
 			{
-				int nShopCunt = sc.ConvertToInt32(dataGridViewSelect.Rows[ii].Cells[sc.ConvertToInt32(SelectList_YahooShopping.ShopCount)].Value);
-				nCountShopInfoAll += nShopCunt;
+				int nShopCount = sc.ConvertToInt32(dataGridViewSelect.Rows[ii].Cells[sc.ConvertToInt32(SelectList_YahooShopping.ShopCount)].Value);
+				nCountShopInfoAll += nShopCount;
 				if (Convert.ToBoolean(dataGridViewSelect.Rows[ii].Cells[sc.ConvertToInt32(SelectList_YahooShopping.Check)].Value))
 				{
 					nCountCheckOn++;
-					nCountCheckOnShopInfo += nShopCunt;
+					nCountCheckOnShopInfo += nShopCount;
 				}
 			}
 			Lbl_Count.Text = strCountText.Replace("%CheckOnShopCount%", nCountCheckOnShopInfo.ToString("#,##0")).
